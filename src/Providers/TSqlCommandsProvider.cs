@@ -10,9 +10,9 @@ namespace Tallaza.Core.Providers
     {
         #region Конструкторы
 
-        public TSqlCommandsProvider(Enums.TProviderType provderType, string schema = null)
+        public TSqlCommandsProvider(Enums.TProviderType providerType, string schema = null)
         {
-            ProviderType = provderType;
+            ProviderType = providerType;
             Schema = schema ?? string.Empty;
         }
 
